@@ -23,7 +23,7 @@ public class GamePlay : MonoBehaviour
     void Start()
     {
         // Each level switches on two children of Level and its items, then places the car. Values
-        // outside 1 to 10 change nothing. Apart from Item1 and Item2, nothing is switched off
+        // outside 1 to 10 change nothing. Apart from Item1, Item2 and Item10, nothing is switched off
         // here, so other levels' pieces stay hidden only if they start inactive in the scene.
         switch (Common.Cur_Lv)
         {
@@ -41,8 +41,8 @@ public class GamePlay : MonoBehaviour
                 Level.GetChild(2).gameObject.SetActive(true);
                 Item1.SetActive(false);
                 Item2.SetActive(true);
-                // Level 2 also shows Item10, the only item level 10 uses.
-                Item10.SetActive(true);
+                // Item10 is level 10's, which shares this layout; keep it hidden.
+                Item10.SetActive(false);
                 Car.position = new Vector3(387, 60, 68);
                 Car.rotation = Quaternion.Euler(0, 0, 0);
                 break;

@@ -37,7 +37,7 @@ public class GameTests
 
     [Theory]
     [InlineData(1, "0\n    1\n  Item1", "(427, 60, 72) facing 180")]
-    [InlineData(2, "0\n    2\n  Item2\n  Item10", "(387, 60, 68) facing 0")]
+    [InlineData(2, "0\n    2\n  Item2", "(387, 60, 68) facing 0")]
     [InlineData(3, "3\n    4\n  Item3", "(573, 60, 293) facing -180")]
     [InlineData(4, "3\n    5\n  Item4", "(635, 60, 225) facing -150")]
     [InlineData(5, "6\n    7\n  Item5", "(383, 60, 185) facing 180")]
