@@ -97,7 +97,7 @@ public class GamePlay : MonoBehaviour
                 Level.GetChild(1).gameObject.SetActive(true);
                 Item9.SetActive(true);
                 Car.position = new Vector3(427, 60, 70);
-                Car.rotation = Quaternion.Euler(0, 0, 0); ;
+                Car.rotation = Quaternion.Euler(0, 0, 0);
                 break;
             case 10:
                 // Level 10 reuses level 2's layout and start point, facing 180 instead of 0.
