@@ -17,8 +17,8 @@ public class Car : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        // Float casts keep integer division from truncating; 2 of 3 health gives about 0.67.
-        CarSlider.value = (float)CarHp / (float)CarTotalHp;
+        // A float cast keeps integer division from truncating; 2 of 3 health gives about 0.67.
+        CarSlider.value = (float)CarHp / CarTotalHp;
     }
 
     private void OnCollisionEnter(Collision col)
